@@ -173,7 +173,7 @@ namespace VideoDownloadFileListData
             get { return m_bSelectedChanged; }
             set {
                 m_bSelectedChanged = value;
-                OnPropertyChanged("Selected Changed");
+                OnPropertyChanged("SelectedChanged");
             }
         }
 
