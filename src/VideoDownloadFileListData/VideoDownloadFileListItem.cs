@@ -22,7 +22,7 @@ namespace VideoDownloadFileListData
         private bool m_bIsPlaylist;
         private bool m_bIsCollapsed;
         private bool m_bSelectedChanged;
-        private int m_nNumberOfChapters;
+        private int m_nNumberOfPlaylistEntries;
 
         private VideoDownloadFileListItem m_parentPlaylistItem;
         private Visibility visiblestate;
@@ -209,11 +209,11 @@ namespace VideoDownloadFileListData
         /// </summary>
         public int NumberOfPlaylistEntries
         {
-            get { return m_nNumberOfChapters; }
+            get { return m_nNumberOfPlaylistEntries; }
             set
             {
-                m_nNumberOfChapters = value;
-                VideoTitle = m_sPlainPlaylistTitle + ": " + m_nNumberOfChapters.ToString() + " Videos";
+                m_nNumberOfPlaylistEntries = value;
+                VideoTitle = m_sPlainPlaylistTitle + ": " + m_nNumberOfPlaylistEntries.ToString() + " Videos";
                 OnPropertyChanged("NumberOfPlaylistEntries");
             }
         }
